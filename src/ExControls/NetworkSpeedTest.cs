@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Net;
+using BrowseUI;
+using System.Threading;
+using System.Diagnostics;
+
+namespace ExControls
+{
+    /// <summary>
+    /// Each instance runs one probe round; the static entry points create a fresh instance so
+    /// counters, events and results never carry over between rounds.
+    /// </summary>
+    public class NetworkSpeedTest
+    {
+        private List<string> StateOkUrl = new List<string>();
+        private Dictionary<string, decimal> TestUrlSpeedDic = new Dictionary<string, decimal>();
+        private object ListAddLock = new object();
+
+        private string url;
+        private ManualResetEvent eventX = new ManualResetEvent(false);
+        private ManualResetEvent eventXTestUrlState = new ManualResetEvent(false);
+        private ManualResetEvent eventTestUrlSpeed = new ManualResetEvent(false);
+
+        private int threadCount = 0;
+        private int threadTestUrlState = 0;
+        private int threadTestUrlSpeed = 0;
+
+        /// <summary>
+        /// Probes every address and returns the first one whose probe page answered, or null if
+        /// none answered within six seconds.
+        /// </summary>
+        private string TestSpeedThread(List<string> urlList)
+        {
+            try
+            {
+                url = null;
+                threadCount = 0;
+                ThreadPool.SetMaxThreads(512,512);
+                foreach (string urlItem in urlList)
+                {
+                    UrlTest(urlItem);
+                }
+                // Returns at six seconds even if no probe has signalled; later probes can still
+                // set url, but this call has already returned.
+                eventX.WaitOne(6000, true);
+                eventX.Reset();
+                return url;
+            }
+            catch (Exception e){
+                return url;
+            }
+        }
+        /// <summary>
+        /// Keeps in UrlInfo.UrlList only the addresses that answered 200 OK within three seconds;
+        /// slower ones are dropped from the list.
+        /// </summary>
+        private void TestUrlStateThread()
+        {
+            try
+            {
+                ThreadPool.SetMaxThreads(512, 512);
+                foreach (string urlItem in UrlInfo.UrlList)
+                {
+                    // The counter is raised before queueing so the worker that brings it back to
+                    // zero marks the last finished probe.
+                    threadTestUrlState++;
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(UrlFastTest), urlItem);
+                }
+                eventXTestUrlState.WaitOne(3000, true);
+                eventXTestUrlState.Reset();
+                // Replaces the shared list, so an empty list results if no address answered in
+                // time.
+                UrlInfo.UrlList = StateOkUrl;
+            }
+            catch (Exception e){
+            }
+        }
+        /// <summary>
+        /// Fills TestUrlSpeedDic with a time in milliseconds per address, waiting at most 5.5
+        /// seconds for all probes.
+        /// </summary>
+        private void TestUrlSpeedThread()
+        {
+            try
+            {
+                ThreadPool.SetMaxThreads(512, 512);
+                foreach (string urlItem in UrlInfo.UrlList)
+                {
+                    if (!TestUrlSpeedDic.ContainsKey(urlItem))
+                    {
+                        TestUrlSpeedDic.Add(urlItem.Trim(new char[] { ' ', '/' }), 0);
+                    }
+                }
+                foreach (string urlItem in UrlInfo.UrlList)
+                {
+                    threadTestUrlSpeed++;
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(UrlTestSpeed), urlItem);
+                }
+                eventTestUrlSpeed.WaitOne(5500, true);
+                eventTestUrlSpeed.Reset();
+            }
+            catch (Exception e) { }
+        }
+        /// <summary>
+        /// A page counts as answered only when its returned text contains "B.aspx"; the first such
+        /// address is kept and wakes TestSpeedThread.
+        /// </summary>
+        private void UrlTest(object obj)
+        {
+            string url1 = obj.ToString();
+            if (url1.Substring(url1.Length - 1, 1) != "/")
+            {
+                url1 = url1 + "/";
+            }
+            try
+            {
+                if (new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx"))
+                {
+                    if (url == null)
+                    {
+                        url = url1;
+                        eventX.Set();
+                    }
+                }
+            }
+            catch (Exception e) { }
+        }
+        /// <summary>
+        /// Same probe as UrlTest for a single address, returning false on any exception.
+        /// </summary>
+        public static bool UrlTestB(string obj)
+        {
+            try
+            {
+                string url1 = obj.ToString();
+                if (url1.Substring(url1.Length - 1, 1) != "/")
+                {
+                    url1 = url1 + "/";
+                }
+                if (new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx"))
+                    return true;
+            }
+            catch (Exception e) { }
+            return false;
+        }
+        private void UrlFastTest(object obj)
+        {
+            HttpItem httpItem = new HttpItem();
+
+            httpItem.URL = obj.ToString();
+            httpItem.Allowautoredirect = true;
+            httpItem.KeepAlive = false;
+
+            HttpHelper httpHelper = new HttpHelper();
+
+            if (httpHelper.FastRequest(httpItem).StatusCode == HttpStatusCode.OK)
+            {
+                lock (ListAddLock)
+                {
+                    StateOkUrl.Add(obj.ToString());
+                }
+            }
+            threadTestUrlState--;
+            if (threadTestUrlState == 0)
+                eventXTestUrlState.Set();
+        }
+        /// <summary>
+        /// Records elapsed milliseconds for an answered probe, or 5000 when it failed or threw, so
+        /// failures sort after answers.
+        /// </summary>
+        private void UrlTestSpeed(object obj)
+        {
+            Stopwatch sw = new Stopwatch();
+            sw.Start();
+            string url1 = obj.ToString().Trim(new char[] { ' ', '/' })+'/';
+            bool isget = false;
+            try
+            {
+                if ((new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx")))
+                {
+                    if (url == null)
+                    {
+                        sw.Stop();
+                        isget = true;
+                    }
+                    else
+                        isget = false;
+                }
+                else
+                {
+                    isget = false;
+                }
+            }
+            catch (Exception e) {
+                isget = false;
+            }
+            lock (ListAddLock)
+            {
+                // The key already present is the slash-less form, so the update strips the
+                // trailing slash that url1 always ends with.
+                if (!TestUrlSpeedDic.ContainsKey(url1)&&!TestUrlSpeedDic.ContainsKey(url1.Trim(new char[] { ' ', '/' })))
+                    TestUrlSpeedDic.Add(url1, (decimal)(isget?sw.ElapsedMilliseconds:5000));
+                else
+                    TestUrlSpeedDic[url1.Remove(url1.Length-1)] = (decimal)(isget ? sw.ElapsedMilliseconds : 5000);//ms
+            }
+            threadTestUrlSpeed--;
+            if (threadTestUrlSpeed == 0)
+                eventTestUrlSpeed.Set();
+        }
+        public static string TestSpeed()
+        {
+            NetworkSpeedTest test = new NetworkSpeedTest();
+            test.TestSpeedThread(UrlInfo.UrlList);
+            return test.url;
+        }
+        public static void TestUrlState()
+        {
+            NetworkSpeedTest test = new NetworkSpeedTest();
+            test.TestUrlStateThread();
+        }
+
+        public static Dictionary<string, decimal> TestUrlSpeed()
+        {
+            NetworkSpeedTest test = new NetworkSpeedTest();
+            test.TestUrlSpeedThread();
+            return test.TestUrlSpeedDic;
+        }
+    }
+}
