@@ -18,6 +18,30 @@ namespace BrowseUI
         bool isFull;
         int ReLoadCount;
         Image tbImage;
+
+        /// <summary>
+        /// 新建标签页
+        /// </summary>
+        public void NewTabItem(string url, byte[] postData, string headers)
+        {
+            TabPageEx page = new TabPageEx();
+            WebBrowserEx browser = new WebBrowserEx();
+            browser.Dock = DockStyle.Fill;
+            browser.ObjectForScripting = this;
+            browser.NewWindow += Web_NewWindow;
+            browser.DocumentTitleChanged += Web_DocumentTitleChanged;
+            browser.DocumentCompleted += Web_DocumentCompleted;
+            browser.Navigating += Web_Navigating;
+            browser.Quit += Web_Quit;
+            browser.NavigateError += Web_NavigateError;
+            page.Content.Controls.Add(browser);
+            page.Head.MouseDown += Head_MouseDown;
+            page.Head.MouseUp += Head_MouseUp;
+            tab.Add(page);
+            tab.SelectedPage = page;
+            browser.Navigate(url, null, postData, headers);
+        }
+
         /// <summary>
         /// 链接
         /// </summary>

@@ -88,9 +88,10 @@ namespace BrowseUI
 
             else
             {
-                // Any other requested name, including one that differs only by version, ends here
-                // instead of returning null.
-                throw new DllNotFoundException(nameString);
+                // Any other requested name, including one that differs only by version, ends here:
+                // null lets the runtime go on as without this handler (e.g. a satellite
+                // "BrowseUI.resources, Culture=zh-CN" falls back to the neutral resources).
+                return null;
             }
         }
 

@@ -7,7 +7,7 @@ namespace BrowseUI
         /// <summary>
         /// 首页连接
         /// </summary>
-        public static string HomeUrl = string.Empty;
+        public static string HomeUrl = null;
 
         /// <summary>
         /// 电竞连接

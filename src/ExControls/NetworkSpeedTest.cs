@@ -41,7 +41,7 @@ namespace ExControls
                 ThreadPool.SetMaxThreads(512,512);
                 foreach (string urlItem in urlList)
                 {
-                    UrlTest(urlItem);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(UrlTest), urlItem);
                 }
                 // Returns at six seconds even if no probe has signalled; later probes can still
                 // set url, but this call has already returned.

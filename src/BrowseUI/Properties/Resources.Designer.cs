@@ -380,9 +380,9 @@ namespace BrowseUI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap LEO_HEADER {
+        public static System.Drawing.Bitmap BRAREVEL_HEADER {
             get {
-                object obj = ResourceManager.GetObject("LEO_HEADER", resourceCulture);
+                object obj = ResourceManager.GetObject("BRAREVEL_HEADER", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -390,9 +390,9 @@ namespace BrowseUI.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap LEO_LOGO {
+        public static System.Drawing.Bitmap BRAREVEL_LOGO {
             get {
-                object obj = ResourceManager.GetObject("LEO_LOGO", resourceCulture);
+                object obj = ResourceManager.GetObject("BRAREVEL_LOGO", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -1,0 +1,1 @@
+Browser/B.aspx: the stand-in line is up.
