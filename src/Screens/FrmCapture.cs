@@ -154,7 +154,7 @@ namespace BrowseUI.Screens
                 return;
             if (image == null)
             {
-                selection = Rectangle.FromLTRB(Math.Min(start.X, e.X), Math.Min(start.Y, e.Y), Math.Max(start.X, e.X), Math.Max(start.Y, e.Y));
+                selection = Span(start, e.Location);
             }
             else if (drawing)
             {
@@ -172,16 +172,23 @@ namespace BrowseUI.Screens
                 using (Graphics g = Graphics.FromImage(image))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    Rectangle r = Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
                     if (tool == "rect")
-                        g.DrawRectangle(pen, r);
+                        g.DrawRectangle(pen, Span(a, b));
                     else if (tool == "ellips")
-                        g.DrawEllipse(pen, r);
+                        g.DrawEllipse(pen, Span(a, b));
                     else
                         g.DrawLine(tool == "arrow" ? arrowPen : pen, a, b);
                 }
             }
             Invalidate();
+        }
+
+        /// <summary>
+        /// 以两点为对角的矩形
+        /// </summary>
+        private static Rectangle Span(Point a, Point b)
+        {
+            return Rectangle.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

@@ -8,8 +8,6 @@ namespace ExControls.ButtonEx
     /// </summary>
     public class ButtonEx : Control
     {
-        private ButtonState state = ButtonState.Normal;
-
         /// <summary>
         /// 常态图片
         /// </summary>
@@ -32,9 +30,8 @@ namespace ExControls.ButtonEx
             Cursor = Cursors.Hand;
         }
 
-        private void SetState(ButtonState value)
+        private void SetState(ButtonState state)
         {
-            state = value;
             Image image = state == ButtonState.Hover ? HoverImage : state == ButtonState.Pressed ? PressedImage : NormalImage;
             if (image != null)
                 BackgroundImage = image;
