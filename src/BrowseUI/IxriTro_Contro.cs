@@ -177,7 +177,7 @@ namespace BrowseUI
                     return;
                 }
 
-                if (url.Contains("javascript"))
+                if (url.StartsWith("javascript:"))
                 {
                     e.Cancel = true;
                     tab.Document.InvokeScript("eval", new object[] { url.Replace("javascript:", "") });
@@ -306,6 +306,7 @@ namespace BrowseUI
                     picScreenshot_Click(null, null);
                 }
                 base.WndProc(ref m);
+                return;
             }
             if (this.isFull)
             {
@@ -317,7 +318,7 @@ namespace BrowseUI
                 {
                     case 0x0084:
                         base.WndProc(ref m);
-                        Point pp = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                        Point pp = new Point((short)((long)m.LParam & 0xFFFF), (short)((long)m.LParam >> 16 & 0xFFFF));
                         pp = this.PointToClient(pp);
                         if (pp.X <= 5)
                         {
@@ -386,8 +387,8 @@ namespace BrowseUI
                 }
                 else
                 {
-                    this.Left = (currentScreen.WorkingArea.Width - this.Width) / 2 + currentScreen.WorkingArea.Width;
-                    this.Top = (currentScreen.WorkingArea.Height - this.Height) / 2;
+                    this.Left = (currentScreen.WorkingArea.Width - this.Width) / 2 + currentScreen.WorkingArea.Left;
+                    this.Top = (currentScreen.WorkingArea.Height - this.Height) / 2 + currentScreen.WorkingArea.Top;
                 }
             }
             else
@@ -514,8 +515,8 @@ namespace BrowseUI
             }
             else
             {
-                frmColor.Left = this.PointToScreen(this.picColor.Location).X + frmColor.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width ?
-                   System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width - frmColor.Width + currentScreen.Bounds.Width :
+                frmColor.Left = this.PointToScreen(this.picColor.Location).X + frmColor.Width > currentScreen.Bounds.Right ?
+                   currentScreen.Bounds.Right - frmColor.Width :
                    this.PointToScreen(this.picColor.Location).X;
             }
 
@@ -531,8 +532,9 @@ namespace BrowseUI
                 FrmCapture f = new FrmCapture();
                 f.ShowDialog();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message);
             }
         }
 

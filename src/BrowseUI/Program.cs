@@ -158,8 +158,10 @@ namespace BrowseUI
             }
             catch (System.Exception)
             { }
-            // Using the mutex here keeps it alive for the whole message loop.
-            mutex.ReleaseMutex();
+            // Using the mutex here keeps it alive for the whole message loop. Only the first
+            // instance owns it.
+            if (firstInstance)
+                mutex.ReleaseMutex();
         }
 
         /// <summary>
@@ -236,9 +238,11 @@ namespace BrowseUI
             // failure is ignored, so the setting may simply not apply.
             try
             {
-                Microsoft.Win32.RegistryKey key = components.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true);
-                if (key != null)
-                    key.SetValue(AppName, 12001, Microsoft.Win32.RegistryValueKind.DWord);
+                using (Microsoft.Win32.RegistryKey key = components.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true))
+                {
+                    if (key != null)
+                        key.SetValue(AppName, 12001, Microsoft.Win32.RegistryValueKind.DWord);
+                }
             }
             catch
             {
@@ -247,9 +251,11 @@ namespace BrowseUI
             try
             {
                 // This is the view used by 32-bit processes on 64-bit Windows.
-                Microsoft.Win32.RegistryKey key = components.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true);
-                if (key != null)
-                    key.SetValue(AppName, 12001, Microsoft.Win32.RegistryValueKind.DWord);
+                using (Microsoft.Win32.RegistryKey key = components.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true))
+                {
+                    if (key != null)
+                        key.SetValue(AppName, 12001, Microsoft.Win32.RegistryValueKind.DWord);
+                }
             }
             catch
             {

@@ -62,18 +62,21 @@ namespace ExControls
             try
             {
                 ThreadPool.SetMaxThreads(512, 512);
+                // The counter holds every probe before the first is queued, so the worker that
+                // brings it back to zero marks the last finished probe.
+                threadTestUrlState = UrlInfo.UrlList.Count;
                 foreach (string urlItem in UrlInfo.UrlList)
                 {
-                    // The counter is raised before queueing so the worker that brings it back to
-                    // zero marks the last finished probe.
-                    threadTestUrlState++;
                     ThreadPool.QueueUserWorkItem(new WaitCallback(UrlFastTest), urlItem);
                 }
                 eventXTestUrlState.WaitOne(3000, true);
                 eventXTestUrlState.Reset();
-                // Replaces the shared list, so an empty list results if no address answered in
-                // time.
-                UrlInfo.UrlList = StateOkUrl;
+                // Replaces the shared list with a copy, so an empty list results if no address
+                // answered in time, and probes answering later do not change it.
+                lock (ListAddLock)
+                {
+                    UrlInfo.UrlList = new List<string>(StateOkUrl);
+                }
             }
             catch (Exception e){
             }
@@ -89,14 +92,14 @@ namespace ExControls
                 ThreadPool.SetMaxThreads(512, 512);
                 foreach (string urlItem in UrlInfo.UrlList)
                 {
-                    if (!TestUrlSpeedDic.ContainsKey(urlItem))
+                    if (!TestUrlSpeedDic.ContainsKey(urlItem.Trim(new char[] { ' ', '/' })))
                     {
                         TestUrlSpeedDic.Add(urlItem.Trim(new char[] { ' ', '/' }), 0);
                     }
                 }
+                threadTestUrlSpeed = UrlInfo.UrlList.Count;
                 foreach (string urlItem in UrlInfo.UrlList)
                 {
-                    threadTestUrlSpeed++;
                     ThreadPool.QueueUserWorkItem(new WaitCallback(UrlTestSpeed), urlItem);
                 }
                 eventTestUrlSpeed.WaitOne(5500, true);
@@ -119,9 +122,8 @@ namespace ExControls
             {
                 if (new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx"))
                 {
-                    if (url == null)
+                    if (Interlocked.CompareExchange(ref url, url1, null) == null)
                     {
-                        url = url1;
                         eventX.Set();
                     }
                 }
@@ -163,8 +165,7 @@ namespace ExControls
                     StateOkUrl.Add(obj.ToString());
                 }
             }
-            threadTestUrlState--;
-            if (threadTestUrlState == 0)
+            if (Interlocked.Decrement(ref threadTestUrlState) == 0)
                 eventXTestUrlState.Set();
         }
         /// <summary>
@@ -206,8 +207,7 @@ namespace ExControls
                 else
                     TestUrlSpeedDic[url1.Remove(url1.Length-1)] = (decimal)(isget ? sw.ElapsedMilliseconds : 5000);//ms
             }
-            threadTestUrlSpeed--;
-            if (threadTestUrlSpeed == 0)
+            if (Interlocked.Decrement(ref threadTestUrlSpeed) == 0)
                 eventTestUrlSpeed.Set();
         }
         public static string TestSpeed()
@@ -226,7 +226,10 @@ namespace ExControls
         {
             NetworkSpeedTest test = new NetworkSpeedTest();
             test.TestUrlSpeedThread();
-            return test.TestUrlSpeedDic;
+            lock (test.ListAddLock)
+            {
+                return new Dictionary<string, decimal>(test.TestUrlSpeedDic);
+            }
         }
     }
 }

@@ -85,6 +85,25 @@ namespace BrowseUI.Tests
         }
 
         [Fact]
+        public void TestUrlState_LineAnsweringAfterTheWait_LeavesTheKeptListAlone()
+        {
+            // The pool is busy for 1.5 s, so the probes start late and the slow lines answer after the
+            // three-second wait, within their own request timeout.
+            ManualResetEvent busy = new ManualResetEvent(false);
+            for (int i = 0; i < 64; i++)
+                ThreadPool.QueueUserWorkItem(delegate { busy.WaitOne(); });
+            new Thread(() => { Thread.Sleep(1500); busy.Set(); }).Start();
+            UrlInfo.UrlList = new List<string> { slow + "1", slow + "2" };
+
+            NetworkSpeedTest.TestUrlState();
+            List<string> kept = UrlInfo.UrlList;
+            int count = kept.Count;
+            Thread.Sleep(2500);
+
+            Assert.Equal(count, kept.Count);
+        }
+
+        [Fact]
         public void Loading_WhenNoLineAnswers_ShowsErrorAndLeavesHomeUrl()
         {
             Program.form = App.Form;
