@@ -92,9 +92,10 @@ namespace ExControls
                 ThreadPool.SetMaxThreads(512, 512);
                 foreach (string urlItem in UrlInfo.UrlList)
                 {
-                    if (!TestUrlSpeedDic.ContainsKey(urlItem.Trim(new char[] { ' ', '/' })))
+                    string key = urlItem.Trim(new char[] { ' ', '/' });
+                    if (!TestUrlSpeedDic.ContainsKey(key))
                     {
-                        TestUrlSpeedDic.Add(urlItem.Trim(new char[] { ' ', '/' }), 0);
+                        TestUrlSpeedDic.Add(key, 0);
                     }
                 }
                 threadTestUrlSpeed = UrlInfo.UrlList.Count;
