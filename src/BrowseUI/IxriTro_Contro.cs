@@ -154,7 +154,7 @@ namespace BrowseUI
         private void Web_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             string url = e.Url == null ? "" : e.Url.ToString();
-            var tab = sender as WebBrowserEx;
+            var browser = sender as WebBrowserEx;
 
             if (url.Contains("javascript:void(0)") || url == "javascript:" || url == "javascript:;")
             {
@@ -180,7 +180,7 @@ namespace BrowseUI
                 if (url.StartsWith("javascript:"))
                 {
                     e.Cancel = true;
-                    tab.Document.InvokeScript("eval", new object[] { url.Replace("javascript:", "") });
+                    browser.Document.InvokeScript("eval", new object[] { url.Replace("javascript:", "") });
                     return;
                 }
             }
@@ -194,26 +194,26 @@ namespace BrowseUI
                 return;
             }
 
-            if (tab == null)
+            if (browser == null)
             {
                 return;
             }
-            var tabp = (TabPageEx)tab.Parent.Tag;
+            var tabp = (TabPageEx)browser.Parent.Tag;
 
             if (!String.IsNullOrEmpty(UrlInfo.DLUrl))
             {
                 if (url.Contains("Add_CN.aspx") || url.Contains("Add_TW.aspx") || url.Contains("Add_YN.aspx"))
                 {
-                    if (e.Url != tab.Document.Url)
+                    if (e.Url != browser.Document.Url)
                     {
-                        tab.Navigate("http://" + e.Url.Authority + UrlInfo.DLUrl);
+                        browser.Navigate("http://" + e.Url.Authority + UrlInfo.DLUrl);
                     }
                 }
             }
 
             tabp.Head.Tip.SetToolTip(tabp.Head.Title, "");
             tabp.Head.Tip.SetToolTip(tabp.Head, "");
-            tabp.Head.Title.Text = tab.DocumentTitle;
+            tabp.Head.Title.Text = browser.DocumentTitle;
             tabp.Head.picImage.Image = Properties.Resources.loading;
         }
 
@@ -245,7 +245,7 @@ namespace BrowseUI
             }
         }
 
-        int x;
+        int downX;
         // 窗口移动
 
 
@@ -267,7 +267,7 @@ namespace BrowseUI
         {
             if (e.Button == MouseButtons.Left)
             {
-                x = e.X;
+                downX = e.X;
             }
         }
 
@@ -275,10 +275,10 @@ namespace BrowseUI
         {
             try
             {
-                if (e.Button == MouseButtons.Left && Math.Abs(x - e.X) >= 10)
+                if (e.Button == MouseButtons.Left && Math.Abs(downX - e.X) >= 10)
                 {
                     var head = sender as TabPageHead;
-                    tab.ChangeIndex(head, x, e.X);
+                    tab.ChangeIndex(head, downX, e.X);
                 }
             }
             catch (Exception)
@@ -325,7 +325,7 @@ namespace BrowseUI
                             if (pp.Y <= 5)
                                 m.Result = (IntPtr)HTTOPLEFT;
                             else if (pp.Y >= ClientSize.Height - 5)
-                                m.Result = (IntPtr)16;
+                                m.Result = (IntPtr)HTBOTTOMLEFT;
                             else m.Result = (IntPtr)HTLEFT;
                         }
                         else if (pp.X >= ClientSize.Width - 5)
@@ -373,10 +373,10 @@ namespace BrowseUI
                 this.toolTip1.SetToolTip(this.picMax, LanguagePack.TXT_FullScreen);
 
                 int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.X;
-                int screenHeigth = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Y;
+                int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Y;
 
                 this.Width = GetWorkingAreaX(screenWidth);
-                this.Height = GetWorkingAreaY(screenHeigth);
+                this.Height = GetWorkingAreaY(screenHeight);
                 Screen currentScreen = Screen.FromPoint(new Point(Cursor.Position.X, Cursor.Position.Y));
                 this.Location = new Point(currentScreen.Bounds.Left, currentScreen.Bounds.Top);
 
@@ -434,28 +434,28 @@ namespace BrowseUI
 
         private int GetWorkingAreaY(int height)
         {
-            int x = 0;
+            int y = 0;
             if (height > 1024)
             {
-                x = 1024;
+                y = 1024;
             }
             else if (height > 800)
             {
-                x = 800;
+                y = 800;
             }
             else if (height > 768)
             {
-                x = 768;
+                y = 768;
             }
             else if (height > 600)
             {
-                x = 600;
+                y = 600;
             }
             else
             {
-                x = 400;
+                y = 400;
             }
-            return x;
+            return y;
         }
 
         private void pnlTitle_DoubleClick(object sender, EventArgs e)
