@@ -130,7 +130,6 @@ namespace BrowseUI
 
             if (tabp.Head.Title.Text == "")
             {
-                string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 string title = LanguagePack.TXT_FormTitle.Replace("*", "");
                 title = GetTitle(title);
                 tabp.Head.Tip.SetToolTip(tabp.Head.Title, "");
@@ -377,7 +376,7 @@ namespace BrowseUI
 
                 this.Width = GetWorkingAreaX(screenWidth);
                 this.Height = GetWorkingAreaY(screenHeight);
-                Screen currentScreen = Screen.FromPoint(new Point(Cursor.Position.X, Cursor.Position.Y));
+                Screen currentScreen = Screen.FromPoint(Cursor.Position);
                 this.Location = new Point(currentScreen.Bounds.Left, currentScreen.Bounds.Top);
 
                 if (currentScreen.Bounds.X == 0)
@@ -398,7 +397,7 @@ namespace BrowseUI
                 this.Width = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
                 this.Height = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
 
-                Screen currentScreen = Screen.FromPoint(new Point(Cursor.Position.X, Cursor.Position.Y));
+                Screen currentScreen = Screen.FromPoint(Cursor.Position);
                 this.Location = new Point(currentScreen.Bounds.Left, currentScreen.Bounds.Top);
                 this.Left = currentScreen.Bounds.Left;
                 this.Top = currentScreen.Bounds.Top;
@@ -506,7 +505,7 @@ namespace BrowseUI
                 return;
             }
 
-            Screen currentScreen = Screen.FromPoint(new Point(Cursor.Position.X, Cursor.Position.Y));
+            Screen currentScreen = Screen.FromPoint(Cursor.Position);
             if (currentScreen.Bounds.X == 0)
             {
                 frmColor.Left = this.PointToScreen(this.picColor.Location).X + frmColor.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width ?

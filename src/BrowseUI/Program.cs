@@ -33,8 +33,6 @@ namespace BrowseUI
         /// </summary>
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            var nameString = new AssemblyName(args.Name).FullName;
-
             Assembly assembly;
             byte[] buf;
 

@@ -24,7 +24,6 @@ namespace ExControls
         private ManualResetEvent eventXTestUrlState = new ManualResetEvent(false);
         private ManualResetEvent eventTestUrlSpeed = new ManualResetEvent(false);
 
-        private int threadCount = 0;
         private int threadTestUrlState = 0;
         private int threadTestUrlSpeed = 0;
 
@@ -37,7 +36,6 @@ namespace ExControls
             try
             {
                 url = null;
-                threadCount = 0;
                 ThreadPool.SetMaxThreads(512,512);
                 foreach (string urlItem in urlList)
                 {
@@ -49,7 +47,7 @@ namespace ExControls
                 eventX.Reset();
                 return url;
             }
-            catch (Exception e){
+            catch (Exception){
                 return url;
             }
         }
@@ -78,7 +76,7 @@ namespace ExControls
                     UrlInfo.UrlList = new List<string>(StateOkUrl);
                 }
             }
-            catch (Exception e){
+            catch (Exception){
             }
         }
         /// <summary>
@@ -106,7 +104,7 @@ namespace ExControls
                 eventTestUrlSpeed.WaitOne(5500, true);
                 eventTestUrlSpeed.Reset();
             }
-            catch (Exception e) { }
+            catch (Exception) { }
         }
         /// <summary>
         /// A page counts as answered only when its returned text contains "B.aspx"; the first such
@@ -129,7 +127,7 @@ namespace ExControls
                     }
                 }
             }
-            catch (Exception e) { }
+            catch (Exception) { }
         }
         /// <summary>
         /// Same probe as UrlTest for a single address, returning false on any exception.
@@ -138,7 +136,7 @@ namespace ExControls
         {
             try
             {
-                string url1 = obj.ToString();
+                string url1 = obj;
                 if (url1.Substring(url1.Length - 1, 1) != "/")
                 {
                     url1 = url1 + "/";
@@ -146,7 +144,7 @@ namespace ExControls
                 if (new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx"))
                     return true;
             }
-            catch (Exception e) { }
+            catch (Exception) { }
             return false;
         }
         private void UrlFastTest(object obj)
@@ -181,7 +179,7 @@ namespace ExControls
             bool isget = false;
             try
             {
-                if ((new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx")))
+                if (new WebDownload { Timeout = 5 }.DownloadFileAsyncWithTimeout(url1 + "Browser/B.aspx").Contains("B.aspx"))
                 {
                     if (url == null)
                     {
@@ -196,7 +194,7 @@ namespace ExControls
                     isget = false;
                 }
             }
-            catch (Exception e) {
+            catch (Exception) {
                 isget = false;
             }
             lock (ListAddLock)
@@ -204,9 +202,9 @@ namespace ExControls
                 // The key already present is the slash-less form, so the update strips the
                 // trailing slash that url1 always ends with.
                 if (!TestUrlSpeedDic.ContainsKey(url1)&&!TestUrlSpeedDic.ContainsKey(url1.Trim(new char[] { ' ', '/' })))
-                    TestUrlSpeedDic.Add(url1, (decimal)(isget?sw.ElapsedMilliseconds:5000));
+                    TestUrlSpeedDic.Add(url1, isget?sw.ElapsedMilliseconds:5000);
                 else
-                    TestUrlSpeedDic[url1.Remove(url1.Length-1)] = (decimal)(isget ? sw.ElapsedMilliseconds : 5000);//ms
+                    TestUrlSpeedDic[url1.Remove(url1.Length-1)] = isget ? sw.ElapsedMilliseconds : 5000;//ms
             }
             if (Interlocked.Decrement(ref threadTestUrlSpeed) == 0)
                 eventTestUrlSpeed.Set();
