@@ -20,8 +20,8 @@ namespace ExControls
         private object ListAddLock = new object();
 
         private string url;
-        private ManualResetEvent eventX = new ManualResetEvent(false);
-        private ManualResetEvent eventXTestUrlState = new ManualResetEvent(false);
+        private ManualResetEvent eventTestSpeed = new ManualResetEvent(false);
+        private ManualResetEvent eventTestUrlState = new ManualResetEvent(false);
         private ManualResetEvent eventTestUrlSpeed = new ManualResetEvent(false);
 
         private int threadTestUrlState = 0;
@@ -43,8 +43,8 @@ namespace ExControls
                 }
                 // Returns at six seconds even if no probe has signalled; later probes can still
                 // set url, but this call has already returned.
-                eventX.WaitOne(6000, true);
-                eventX.Reset();
+                eventTestSpeed.WaitOne(6000, true);
+                eventTestSpeed.Reset();
                 return url;
             }
             catch (Exception){
@@ -67,8 +67,8 @@ namespace ExControls
                 {
                     ThreadPool.QueueUserWorkItem(new WaitCallback(UrlFastTest), urlItem);
                 }
-                eventXTestUrlState.WaitOne(3000, true);
-                eventXTestUrlState.Reset();
+                eventTestUrlState.WaitOne(3000, true);
+                eventTestUrlState.Reset();
                 // Replaces the shared list with a copy, so an empty list results if no address
                 // answered in time, and probes answering later do not change it.
                 lock (ListAddLock)
@@ -123,7 +123,7 @@ namespace ExControls
                 {
                     if (Interlocked.CompareExchange(ref url, url1, null) == null)
                     {
-                        eventX.Set();
+                        eventTestSpeed.Set();
                     }
                 }
             }
@@ -165,7 +165,7 @@ namespace ExControls
                 }
             }
             if (Interlocked.Decrement(ref threadTestUrlState) == 0)
-                eventXTestUrlState.Set();
+                eventTestUrlState.Set();
         }
         /// <summary>
         /// Records elapsed milliseconds for an answered probe, or 5000 when it failed or threw, so
