@@ -29,6 +29,6 @@ namespace BrowseUI
         /// false on failure, with the reason in the last Win32 error.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
-        public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
+        public static extern bool InternetSetCookie(string lpszUrlName, string lpszCookieName, string lpszCookieData);
     }
 }
